@@ -59,20 +59,21 @@ public class AngebotsmappingTests
     }
 
     [Fact]
-    public void Search_matches_article_name_number_user_or_seller_sku_ignoring_case()
+    public void Search_matches_article_name_number_user_or_seller_sku_ignoring_case_also_beside_a_link_without_sku()
     {
         using var host = new TestHost();
+        host.AddMapping(11, null, 1);
         var (dialog, _) = host.Open();
         var viewModel = ViewModel(dialog);
         viewModel.ShowUnmapped = false;
 
-        foreach (var (search, expected) in new[] { ("roter", "OFFER-2"), ("a-1", "SKU-1"), ("ANNA", "SKU-1"), ("gone", "GONE-3") })
+        foreach (var (search, expected) in new[] { ("roter", new[] { null, "OFFER-2" }), ("a-1", ["SKU-1"]), ("ANNA", [null, "SKU-1"]), ("gone", ["GONE-3"]) })
         {
             viewModel.SearchBox = search;
-            Assert.Equal([expected], Skus(dialog));
+            Assert.Equal(expected, Skus(dialog));
         }
         viewModel.SearchBox = "";
-        Assert.Equal(3, Skus(dialog).Count);
+        Assert.Equal(4, Skus(dialog).Count);
     }
 
     [Fact]

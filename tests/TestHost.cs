@@ -51,7 +51,7 @@ public sealed class TestHost : IMessageWindowService, IDisposable
     public static AngebotsmappingViewModel ViewModel(IAngebotsmappingDialogController dialog) =>
         ((AngebotsmappingDialogController)dialog).DialogContentController.ViewModel;
 
-    public static List<string> Skus(IAngebotsmappingDialogController dialog) =>
+    public static List<string?> Skus(IAngebotsmappingDialogController dialog) =>
         ViewModel(dialog).MappingListViewModel.Items.Select(row => row.AmazonSku).OrderBy(sku => sku).ToList();
 
     public DialogResult ShowMessage(string text, string caption, MessageBoxButton buttons)

@@ -109,8 +109,7 @@ public class AngebotsmappingController : WawiContentControllerBase<Angebotsmappi
         _mappingListViewController.DataSource = new ObservableDataSource<MappingViewModel>(() =>
             _mappingList.Where(vm =>
             {
-                // Seller SKU is read without a null check, so a row without one throws here.
-                var amazonSkuMatch = vm.AmazonSku.ToLower().Contains(searchLowerCase);
+                var amazonSkuMatch = vm.AmazonSku?.ToLower().Contains(searchLowerCase) == true;
                 var skuMatch = vm.Sku?.ToLower().Contains(searchLowerCase) == true;
                 var userNameMatch = vm.UserName?.ToLower().Contains(searchLowerCase) == true;
                 

@@ -24,11 +24,9 @@ public class MappingViewModel : DeprecatedViewModelBase
 
     [Display(ResourceType = typeof(AngebotsmappingResources), Name = nameof(AngebotsmappingResources.List_Header_AmazonSku))]
     [ListViewColumnSettings(true, true, 9999, double.NaN, ColumnWidth = 160)]
-    public string AmazonSku
+    public string? AmazonSku
     {
-        // The null-forgiving operator hides a missing seller SKU; the search filter then fails on
-        // that row.
-        get => _mappingAggregate.AmazonSku!;
+        get => _mappingAggregate.AmazonSku;
         set => _mappingAggregate.AmazonSku = value;
     }
 
