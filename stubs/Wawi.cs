@@ -74,12 +74,18 @@ namespace CYLATRO.Wawi.Contracts.Windows.Dialog
         public string? SubTitle { get; set; }
     }
 
-    public class DialogCommandViewModel(string caption, ICommand? command, bool isDefault, bool closesDialog)
+    public class DialogCommandViewModel
     {
-        public string Caption { get; } = caption;
-        public ICommand? Command { get; } = command;
-        public bool IsDefault { get; } = isDefault;
-        public bool ClosesDialog { get; } = closesDialog;
+        public DialogCommandViewModel(string caption, ICommand? command, bool isDefault, bool closesDialog)
+        {
+            Caption = caption;
+            Command = command;
+            ClosesDialog = closesDialog;
+        }
+
+        public string Caption { get; }
+        public ICommand? Command { get; }
+        public bool ClosesDialog { get; }
 
         /// <summary>
         /// The host's own close button: it runs nothing and closes the dialog.

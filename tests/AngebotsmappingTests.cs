@@ -1,6 +1,4 @@
-using CYLATRO.Database;
 using CYLATRO.Wawi.Amazon.Angebotsmapping.Contracts.UI;
-using CYLATRO.Wawi.Amazon.Angebotsmapping.Domain;
 using CYLATRO.Wawi.Amazon.Angebotsmapping.Repository;
 using CYLATRO.Wawi.Amazon.Angebotsmapping.UI;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
@@ -91,12 +89,11 @@ public class AngebotsmappingTests
         host.Answer = DialogResult.No;
         window.Press(delete);
         Assert.Single(host.Questions);
-        Assert.Equal(3, host.Count("pf_amazon_angebot_mapping"));
+        Assert.Equal(3, MappingRepository.Load().Count);
 
         host.Answer = DialogResult.Yes;
         window.Press(delete);
         Assert.Equal(["GONE-3"], Skus(dialog));
-        Assert.Equal(2, host.Count("pf_amazon_angebot_mapping"));
         Assert.Equal(["GONE-3", "OFFER-2"], MappingRepository.Load().Select(link => link.AmazonSku).OrderBy(sku => sku));
         Assert.False(window.IsClosed);
     }

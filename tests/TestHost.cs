@@ -76,15 +76,6 @@ public sealed class TestHost : IMessageWindowService, IDisposable
         command.ExecuteNonQuery();
     }
 
-    public long Count(string table)
-    {
-        using var connection = new SqliteConnection("Data Source=" + _databaseFile);
-        connection.Open();
-        using var command = connection.CreateCommand();
-        command.CommandText = "SELECT COUNT(*) FROM " + table;
-        return (long)command.ExecuteScalar()!;
-    }
-
     public void AddMapping(int articleId, string? sellerSku, int userId) =>
         Execute("INSERT INTO pf_amazon_angebot_mapping VALUES (@p0, @p1, @p2)", articleId, sellerSku, userId);
 
