@@ -1,4 +1,5 @@
 // Stand-in for the host's database access: SQL Server's place is taken by a SQLite file, attached as dbo.
+using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using System.Data.Common;
@@ -39,14 +40,20 @@ public class DbConnectionManager(string databaseFile)
 
 public static class DbConnectionExtensions
 {
+    private static readonly ConcurrentDictionary<Type, bool> MappedTypes = new();
+
     /// <summary>
-    /// Fills the properties of T from the columns named in their [Column] attributes.
+    /// Fills the properties of T from the columns named in their [Column] attributes. The map is set
+    /// once per type, since setting it again drops the reader that Dapper built for it.
     /// </summary>
     public static IEnumerable<T> Query<T>(this IDbConnection connection, string sql)
     {
-        SqlMapper.SetTypeMap(typeof(T), new CustomPropertyTypeMap(typeof(T), (type, column) =>
-            type.GetProperties().FirstOrDefault(property =>
-                string.Equals(property.GetCustomAttribute<ColumnAttribute>()?.Name, column, StringComparison.OrdinalIgnoreCase))));
+        if (MappedTypes.TryAdd(typeof(T), true))
+        {
+            SqlMapper.SetTypeMap(typeof(T), new CustomPropertyTypeMap(typeof(T), (type, column) =>
+                type.GetProperties().FirstOrDefault(property =>
+                    string.Equals(property.GetCustomAttribute<ColumnAttribute>()?.Name, column, StringComparison.OrdinalIgnoreCase))));
+        }
         return SqlMapper.Query<T>(connection, sql);
     }
 
