@@ -45,6 +45,8 @@ public class AngebotsmappingTests
         using var host = new TestHost();
         var (dialog, _) = host.Open();
         var viewModel = ViewModel(dialog);
+        List<object> notified = [];
+        viewModel.PropertyChanged += (_, e) => notified.Add(e.PropertyName == nameof(viewModel.SearchBox) ? viewModel.SearchBox : viewModel.ShowUnmapped);
 
         viewModel.ShowUnmapped = false;
         Assert.Equal(["GONE-3", "OFFER-2", "SKU-1"], Skus(dialog));
@@ -54,6 +56,7 @@ public class AngebotsmappingTests
         Assert.Equal(["GONE-3"], Skus(dialog));
         viewModel.ShowUnmapped = false;
         Assert.Equal(["GONE-3", "OFFER-2"], Skus(dialog));
+        Assert.Equal([false, "bernd", true, false], notified);
     }
 
     [Fact]
@@ -96,6 +99,10 @@ public class AngebotsmappingTests
         Assert.Equal(["GONE-3"], Skus(dialog));
         Assert.Equal(["GONE-3", "OFFER-2"], MappingRepository.Load().Select(link => link.AmazonSku).OrderBy(sku => sku));
         Assert.False(window.IsClosed);
+
+        list.SelectedItems.Add(list.Items.Single(row => row.AmazonSku == "GONE-3"));
+        window.Press(delete);
+        Assert.Equal(["OFFER-2"], MappingRepository.Load().Select(link => link.AmazonSku));
     }
 
     [Fact]

@@ -17,7 +17,7 @@ public class MappingAggregate : ChangeTrackableBase
 
 
     /// <summary>
-    /// Left as 0 when no article joins, since the mapped column is then NULL.
+    /// Read from the link itself, so it is set even when the article no longer exists.
     /// </summary>
     [Column("kArtikel", TypeName = "int")]
     public int ArticleId

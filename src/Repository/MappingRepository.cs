@@ -24,7 +24,7 @@ public static class MappingRepository
         const string sql =
         """
 
-        SELECT tArtikel.kArtikel,
+        SELECT pf_amazon_angebot_mapping.kArtikel,
             tArtikel.cArtNr,
         	pf_amazon_angebot_mapping.cSellerSKU,
         	pf_amazon_angebot_mapping.kUser,
@@ -60,7 +60,7 @@ public static class MappingRepository
          const string sql = 
          """
 
-         SELECT tArtikel.kArtikel,
+         SELECT pf_amazon_angebot_mapping.kArtikel,
              tArtikel.cArtNr,
          	pf_amazon_angebot_mapping.cSellerSKU,
          	pf_amazon_angebot_mapping.kUser,

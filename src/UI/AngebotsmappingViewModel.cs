@@ -30,13 +30,10 @@ public class AngebotsmappingViewModel : DeprecatedViewModelBase
         get => _searchQuery;
         set
         {
-            // Filters with the new value before the field is stored, so during the command the
-            // getter still returns the old text; the controller reads SearchBox again only on
-            // reload or delete.
+            _searchQuery = value;
             SearchMappingListCommand.Execute(value);
             
             RaisePropertyChanged(nameof(SearchBox));
-            _searchQuery = value;
         }
     }
     
@@ -45,14 +42,13 @@ public class AngebotsmappingViewModel : DeprecatedViewModelBase
         get => _showUnmapped;
         set
         {
+            _showUnmapped = value;
             // Checked shows only links without a current offer, unchecked shows all of them.
             MappingSelection selection = value ? MappingSelection.Unmapped : MappingSelection.All;
             
             LoadMappingListCommand.Execute(selection);
             
             RaisePropertyChanged(nameof(ShowUnmapped));
-            // Stored after the reload; the reload itself reads SearchBox to reapply the filter.
-            _showUnmapped = value;
         }
     }
 
