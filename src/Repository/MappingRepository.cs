@@ -41,8 +41,7 @@ public static class MappingRepository
         """
         ;
         
-        var queryResult = connection.Query<MappingAggregate>(sql);
-        resultList.AddRange(queryResult);
+        resultList.AddRange(connection.Query<MappingAggregate>(sql));
         
         return resultList;
     }
@@ -79,8 +78,7 @@ public static class MappingRepository
          )
          """;
         
-        var queryResult = connection.Query<MappingAggregate>(sql);
-        resultList.AddRange(queryResult);
+        resultList.AddRange(connection.Query<MappingAggregate>(sql));
         
         return resultList;
     }
@@ -100,26 +98,19 @@ public static class MappingRepository
             List<SqlParameter> paramList = [];
             var whereClause = aggregatesToDelete.Select(aggregate =>
             {
-                var articleId = aggregate.ArticleId;
-                var sku = aggregate.AmazonSku;
-                var userId = aggregate.UserId;
-                
                 // Pre-increment sets the shared number; the next two parameters and the clause
                 // below reuse it.
-                paramList.Add(new SqlParameter($"articleId{++paramCounter}", SqlDbType.Int) { Value = articleId });
-                paramList.Add(new SqlParameter($"sku{paramCounter}", SqlDbType.VarChar) { Value = sku });
-                paramList.Add(new SqlParameter($"userId{paramCounter}", SqlDbType.Int) { Value = userId });
+                paramList.Add(new SqlParameter($"articleId{++paramCounter}", SqlDbType.Int) { Value = aggregate.ArticleId });
+                paramList.Add(new SqlParameter($"sku{paramCounter}", SqlDbType.VarChar) { Value = aggregate.AmazonSku });
+                paramList.Add(new SqlParameter($"userId{paramCounter}", SqlDbType.Int) { Value = aggregate.UserId });
                 
                 // A row is deleted only when article, seller SKU and user all match.
-                var whereEntryClause =
+                return
                     "(pf_amazon_angebot_mapping.kArtikel = @articleId" + paramCounter +
                     " AND pf_amazon_angebot_mapping.cSellerSKU = @sku" + paramCounter +
                     " AND pf_amazon_angebot_mapping.kUser = @userId" + paramCounter + ")";
-                
-                return whereEntryClause;
-
             })
-            .Aggregate((source, acc) => acc + " OR " + source);
+            .Aggregate((accumulated, clause) => clause + " OR " + accumulated);
             
             var sql = 
             $"""
@@ -130,7 +121,5 @@ public static class MappingRepository
         
             connection.ExecuteNonQuery(sql, paramList);
         }
-
-        return;
     }
 }
