@@ -71,8 +71,7 @@ public class AngebotsmappingController : WawiContentControllerBase<Angebotsmappi
         
         // Materialized so later filtering and deleting work on fixed view models rather than
         // rerunning a query.
-        var aggregateList = AggregateListToViewModelList(mappingAggregateList).ToList();
-        _mappingList = aggregateList;
+        _mappingList = AggregateListToViewModelList(mappingAggregateList).ToList();
         
         // Reapplies the current search text so switching the selection keeps the filter.
         FilterMappingList(ViewModel.SearchBox);
