@@ -32,11 +32,11 @@ public class MappingViewModel : DeprecatedViewModelBase
 
     [Display(ResourceType = typeof(AngebotsmappingResources), Name = nameof(AngebotsmappingResources.List_Header_Sku))]
     [ListViewColumnSettings(true, true, 9999, double.NaN, ColumnWidth = 160)]
-    public string Sku
+    public string? Sku
     {
         // Null when the link points to no existing article, because the query uses a left join;
         // the search filter checks for this.
-        get => _mappingAggregate.Sku!;
+        get => _mappingAggregate.Sku;
         set => _mappingAggregate.Sku = value;
     }
     
