@@ -1,5 +1,3 @@
-using CYLATRO.Mvvm.Command;
-
 namespace CYLATRO.Wawi.Amazon.Angebotsmapping.UI.Command;
 
 /// <summary>
